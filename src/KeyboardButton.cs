@@ -1,0 +1,42 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class KeyboardButton : MonoBehaviour {
+	public TouchScreenKeyboard Keyboard;
+	public string InputedText;
+	public bool isOpen;
+
+	public virtual void Start() {
+		this.isOpen = (bool)false;
+	}
+
+	public virtual void Update() {
+		// Polls the native keyboard each frame, since its text is only readable by this polling.
+		if (this.isOpen && this.InputedText != this.Keyboard.text)
+			this.UpdateText();
+	}
+
+	public virtual void Open() {
+		this.Keyboard = TouchScreenKeyboard.Open(System.String.Empty, TouchScreenKeyboardType.NumberPad, (bool)false, (bool)false, (bool)false);
+		this.isOpen = (bool)true;
+	}
+
+	public virtual void UpdateText() {
+		bool _isSelected = (bool)true;
+		this.InputedText = this.Keyboard.text;
+		// Input is capped at two digits; 100 or more is ignored and the cell keeps its value.
+		if (UnityBuiltins.parseInt(this.InputedText) < 100) {
+			BlockController _TempScript;
+			var _i = 0;
+			var _l = GameObject.FindGameObjectsWithTag("Block");
+			for (var _m = ((System.Array)_l).Length; _i < _m; ++_i)
+				if (((BlockController)_l[_i].GetComponent(typeof(BlockController))).isSelected == _isSelected) {
+						_TempScript = (BlockController)_l[_i].GetComponent(typeof(BlockController));
+						_TempScript.CurrentNumber = UnityBuiltins.parseInt(this.InputedText);
+						_TempScript.UpdateNum();
+					}
+		}
+	}
+} // class KeyboardButton

@@ -1,0 +1,21 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Leave : MonoBehaviour {
+	public bool doOnce;
+
+	public virtual void Start() {
+		this.doOnce = (bool)true;
+	}
+
+	public virtual void Update() {
+	}
+
+	public virtual void OnMouseDown() {
+		if (this.doOnce) {
+			this.doOnce = (bool)false;
+			Application.Quit();
+		}
+	}
+} // class Leave
