@@ -26,10 +26,61 @@ static class Scenes {
 			script.SprEng = Sprite("Explications Eng");
 			script.Render = explanations.AddComponent<SpriteRenderer>();
 		},
+		["Menu"] = () => {
+			var difficulty = new GameObject("Difficulty");
+			difficulty.AddComponent<TextMesh>().text = "DIFFICULTÉ";
+			var controller = difficulty.AddComponent<DifficultyController>();
+			var labels = new GameObject[3];
+			var colours = new[] { new Color(0.2F, 0.7F, 0.2F), new Color(0.95F, 0.6F, 0.1F), new Color(0.85F, 0.1F, 0.1F) };
+			for (var i = 0; i < 3; i++) {
+				labels[i] = new GameObject((i + 1).ToString());
+				var label = labels[i].AddComponent<TextMesh>();
+				label.text = labels[i].name;
+				label.color = colours[i];
+				var pressed = labels[i].AddComponent<DifficultyPressed>();
+				pressed.Difficulty = i;
+				pressed.DiffController = difficulty;
+			}
+			controller.Easy = labels[0];
+			controller.Hard = labels[1];
+			controller.TooHard = labels[2];
+			for (var i = 1; i <= 3; i++) {
+				var button = new GameObject("Menu Button" + i);
+				button.AddComponent<SpriteRenderer>();
+				var script = button.AddComponent<MenuButton>();
+				script.NextSceneDim = 2 * i + 1;
+				script.SprP = Sprite("Pressed");
+				script.SprU = Sprite("Unpressed");
+				Text(button);
+			}
+			var sound = new GameObject("Sound Button");
+			sound.AddComponent<SpriteRenderer>();
+			var toggle = sound.AddComponent<SoundController>();
+			toggle.On = Sprite("Sound On");
+			toggle.Off = Sprite("Sound Off");
+			new GameObject("Scores Button").AddComponent<BackButton>().NextScene = "Scores";
+			new GameObject("Leave").AddComponent<Leave>();
+		},
+		["Scores"] = () => {
+			var header = new GameObject("Header");
+			header.AddComponent<Displayer>().TM = header.AddComponent<TextMesh>();
+			for (var i = 1; i <= 5; i++) {
+				var score = new GameObject("Score " + i);
+				score.AddComponent<TextMesh>();
+				score.AddComponent<Scores>().i = i;
+			}
+			new GameObject("Back Button").AddComponent<BackButton>().NextScene = "Menu";
+		},
 	};
 
 	static Sprite Sprite(string name) {
 		return new Sprite { name = name };
+	}
+
+	/// <summary>Gives the object a child holding a TextMesh.</summary>
+	static GameObject Text(GameObject parent) {
+		new GameObject("Text", "Untagged", parent).AddComponent<TextMesh>();
+		return parent;
 	}
 
 	/// <summary>Takes an object and its children out of the scene, to be instantiated.</summary>

@@ -8,17 +8,17 @@ using Xunit;
 public abstract class Play : IDisposable {
 	/// <summary>A player who has seen the explanations, in English.</summary>
 	protected static readonly string[] Returning = { "int\tFirst Time\t1", "string\tLanguage\tEnglish", "int\tTips\t5", "int\tSound\t1" };
-	readonly string prefs = Path.GetTempFileName();
+	protected readonly string PrefsFile = Path.GetTempFileName();
 	protected readonly StringWriter Output = new StringWriter();
 
 	public void Dispose() {
-		File.Delete(prefs);
+		File.Delete(PrefsFile);
 	}
 
 	/// <summary>Starts the game on a preferences file of "int|string TAB key TAB value" lines.</summary>
 	protected void Start(params string[] lines) {
-		File.WriteAllLines(prefs, lines);
-		Host.Begin(Output, prefs);
+		File.WriteAllLines(PrefsFile, lines);
+		Host.Begin(Output, PrefsFile);
 	}
 
 	protected static void Do(params string[] commands) {
@@ -26,14 +26,20 @@ public abstract class Play : IDisposable {
 			Host.Do(command);
 	}
 
-	protected string Prefs => File.ReadAllText(prefs);
+	protected string Prefs => File.ReadAllText(PrefsFile);
 
 	protected static T Script<T>(string name) where T : Component {
 		return (T)GameObject.Find(name).GetComponent(typeof(T));
 	}
 
-	protected static string Text(string name) {
-		return ((TextMesh)GameObject.Find(name).GetComponentInChildren(typeof(TextMesh))).text;
+	/// <summary>Starts as the returning player, with these preferences too, and goes to the menu.</summary>
+	protected void ToMenu(params string[] lines) {
+		Start(Returning.Concat(lines).ToArray());
+		Do("wait 2.1", "click Press To Play(Clone)");
+	}
+
+	protected static TextMesh Label(string name) {
+		return (TextMesh)GameObject.Find(name).GetComponentInChildren(typeof(TextMesh));
 	}
 
 	protected static string SpriteOf(string name) {

@@ -11,7 +11,7 @@ public class TitleTests : Play {
 		var scale = Scale("Press To Play(Clone)");
 		Do("wait 0.5");
 		Assert.NotEqual(scale, Scale("Press To Play(Clone)"));
-		Assert.Equal("Appuyer pour Continuer", Text("Press To Play(Clone)"));
+		Assert.Equal("Appuyer pour Continuer", Label("Press To Play(Clone)").text);
 		foreach (var pref in new[] { "Win 7x7\t0", "Time 5x5 2\t0", "First Time\t0", "Tips\t5", "Difficulty\t0", "Sound\t1" })
 			Assert.Contains("int\t" + pref, Prefs);
 	}
@@ -22,7 +22,7 @@ public class TitleTests : Play {
 		Do("wait 2.5", "click English");
 		Assert.Equal(1, Scale("English"));
 		Assert.Equal(0.6F, Scale("French"));
-		Assert.Equal("Press To Continue", Text("Press To Play(Clone)"));
+		Assert.Equal("Press To Continue", Label("Press To Play(Clone)").text);
 	}
 
 	[Fact]
@@ -31,9 +31,8 @@ public class TitleTests : Play {
 		Do("wait 2.5", "click English", "click Press To Play(Clone)");
 		Assert.Equal("FirstTime", Application.loadedLevelName);
 		Assert.Contains("string\tLanguage\tEnglish", Prefs);
-		Start(Returning);
-		Do("wait 2.5", "click Press To Play(Clone)");
-		Assert.Contains("Level 'Menu'", Output.ToString());
+		ToMenu();
+		Assert.Equal("Menu", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -43,7 +42,7 @@ public class TitleTests : Play {
 		Assert.Equal("Explications Fr", SpriteOf("Explications"));
 		Do("click Explications");
 		Assert.Contains("int\tFirst Time\t1", Prefs);
-		Assert.Contains("Level 'Menu'", Output.ToString());
+		Assert.Equal("Menu", Application.loadedLevelName);
 	}
 
 	[Fact]
