@@ -71,7 +71,49 @@ static class Scenes {
 			}
 			new GameObject("Back Button").AddComponent<BackButton>().NextScene = "Menu";
 		},
+		["Magic 3x3"] = () => Puzzle(3),
+		["Magic 5x5"] = () => Puzzle(5),
+		["Magic 7x7"] = () => Puzzle(7),
 	};
+
+	static void Puzzle(int n) {
+		var creator = new GameObject("Creator");
+		creator.AddComponent<MagicCreator>().Dim = n;
+		var blocks = new List<BlockController>();
+		Sprite selected = Sprite("Selected"), unselected = Sprite("Unselected"), wrong = Sprite("False");
+		for (var i = 1; i <= n * n; i++) {
+			var block = new GameObject("Block " + i, "Block");
+			block.AddComponent<SpriteRenderer>().sprite = unselected;
+			var script = block.AddComponent<BlockController>();
+			script.Numero = i;
+			script.Creator = creator;
+			script.SprSelectionned = selected;
+			script.SprUnSelectionned = unselected;
+			script.SprFalse = wrong;
+			blocks.Add(script);
+			Text(block);
+		}
+		var keyboard = new GameObject("Keyboard");
+		keyboard.AddComponent<KeyboardButton>();
+		blocks.ForEach(b => b.Keyboard = keyboard);
+		new GameObject("Delete Button").AddComponent<DeleteButton>();
+		Text(new GameObject("Tips Button", "Tips Button")).AddComponent<TipsController>();
+		var banner = Prefab(new GameObject("Cleared"));
+		banner.AddComponent<SpriteRenderer>();
+		var cleared = banner.AddComponent<Cleared>();
+		cleared.Fr = Sprite("Cleared Fr");
+		cleared.Eng = Sprite("Cleared Eng");
+		var valid = new GameObject("Valid Button");
+		valid.AddComponent<SpriteRenderer>();
+		valid.AddComponent<AudioSource>();
+		var check = valid.AddComponent<ValidButton>();
+		check.Dim = n;
+		check.WinPrefab = banner;
+		check.SprTrue = Sprite("Valid");
+		check.Clip = new AudioClip { name = "Win" };
+		Text(new GameObject("Timer")).AddComponent<TimerController>().Dim = n;
+		new GameObject("Back Button").AddComponent<BackButton>().NextScene = "Menu";
+	}
 
 	static Sprite Sprite(string name) {
 		return new Sprite { name = name };

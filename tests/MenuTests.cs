@@ -13,7 +13,7 @@ public class MenuTests : Play {
 		Assert.Equal("Unpressed", SpriteOf("Menu Button2"));
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Do("wait 0.2");
-		Assert.Contains("Magic 5x5", Output.ToString());
+		Assert.Equal("Magic 5x5", Application.loadedLevelName);
 		Start("int\tFirst Time\t1", "string\tLanguage\tFrench");
 		Do("wait 2.1", "click Press To Play(Clone)");
 		Assert.Equal("MEILLEUR TEMPS: 00:00", Label("Menu Button3").text);
