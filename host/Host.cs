@@ -33,7 +33,7 @@ public static class Host {
 		Application.levelToLoad = "Title";
 		PlayerPrefs.Load(prefs);
 		Load();
-		Run(null);
+		Advance(null);
 		Print();
 	}
 
@@ -46,19 +46,19 @@ public static class Host {
 				if (clicked == null)
 					output.WriteLine("No object named " + argument);
 				else
-					Run(() => clicked.components.OfType<MonoBehaviour>().ToList().ForEach(b => Send(b, "OnMouseDown")));
+					Advance(() => clicked.components.OfType<MonoBehaviour>().ToList().ForEach(b => Send(b, "OnMouseDown")));
 				break;
 			case "escape":
-				Run(() => Input.keysDown.Add(KeyCode.Escape));
+				Advance(() => Input.keysDown.Add(KeyCode.Escape));
 				break;
 			case "type":
 				if (TouchScreenKeyboard.current != null)
 					TouchScreenKeyboard.current.text = argument;
-				Run(null);
+				Advance(null);
 				break;
 			case "wait":
 				for (var end = frame + (int)Math.Round(float.Parse(argument, CultureInfo.InvariantCulture) / Step); frame < end && !Application.quitting;)
-					Run(null);
+					Advance(null);
 				break;
 			default:
 				output.WriteLine("Commands: click NAME, escape, type TEXT, wait SECONDS");
@@ -68,7 +68,7 @@ public static class Host {
 	}
 
 	/// <summary>Runs one frame and, if it loaded a level, the new level's first frame.</summary>
-	static void Run(Action input) {
+	static void Advance(Action input) {
 		if (Frame(input))
 			Frame(null);
 	}

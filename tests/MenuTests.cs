@@ -14,8 +14,7 @@ public class MenuTests : Play {
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Do("wait 0.2");
 		Assert.Equal("Magic 5x5", Application.loadedLevelName);
-		Start("int\tFirst Time\t1", "string\tLanguage\tFrench");
-		Do("wait 2.1", "click Press To Play(Clone)");
+		ToMenu("string\tLanguage\tFrench");
 		Assert.Equal("MEILLEUR TEMPS: 00:00", Label("Menu Button3").text);
 	}
 

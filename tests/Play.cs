@@ -32,7 +32,8 @@ public abstract class Play : IDisposable {
 		return (T)GameObject.Find(name).GetComponent(typeof(T));
 	}
 
-	/// <summary>Starts as the returning player, with these preferences too, and goes to the menu.</summary>
+	/// <summary>Starts as the returning player, with these preferences too (a later line wins), and
+	/// goes to the menu.</summary>
 	protected void ToMenu(params string[] lines) {
 		Start(Returning.Concat(lines).ToArray());
 		Do("wait 2.1", "click Press To Play(Clone)");

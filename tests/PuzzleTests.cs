@@ -104,8 +104,8 @@ public class PuzzleTests : Play {
 		ToPuzzle(1);
 		Do("wait 3.5");
 		Assert.Equal(" TIME: 00:03", Label("Timer").text);
-		Start("int\tFirst Time\t1", "string\tLanguage\tFrench");
-		Do("wait 2.1", "click Press To Play(Clone)", "click Menu Button1", "wait 61.5");
+		ToPuzzle(1, "string\tLanguage\tFrench");
+		Do("wait 61.1");
 		Assert.Equal("TEMPS: 01:00", Label("Timer").text);
 	}
 
