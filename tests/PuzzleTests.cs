@@ -53,9 +53,11 @@ public class PuzzleTests : Play {
 		Assert.Null(TouchScreenKeyboard.current);
 		Do("wait 0.2", "click Block " + cell.Numero, "type 12");
 		Assert.Equal("12", Label(cell).text);
-		Do("type 123", "type");
+		Do("type 123");
 		Assert.Equal("12", Label(cell).text);
-		Do("click Delete Button");
+		Do("type");
+		Assert.Equal(System.String.Empty, Label(cell).text);
+		Do("type 12", "click Delete Button");
 		Assert.Equal("1", Label(cell).text);
 	}
 
