@@ -132,19 +132,19 @@ public class ValidButton : MonoBehaviour
 
     public virtual bool VerifValues()
     {
-        // VerifValues also sets isWinning as a side effect. With no blocks at all it returns true.
-        this.isWinning = true;
+        // With no blocks at all it returns true.
+        bool isRight = true;
         foreach (GameObject block in GameObject.FindGameObjectsWithTag("Block"))
         {
             BlockController d = (BlockController) block.GetComponent(typeof(BlockController));
             if (d.CurrentNumber != d.RealNumber)
             {
-                this.isWinning = false;
+                isRight = false;
             }
 
         }
 
-        return this.isWinning;
+        return isRight;
     }
 
     public virtual void YouWin()

@@ -83,10 +83,12 @@ public class PuzzleTests : Play {
 		Enter(hidden[0], hidden[0].RealNumber + 1);
 		Do("click Valid Button");
 		Assert.All(hidden, b => Assert.Equal("False", SpriteOf("Block " + b.Numero)));
-		Do("wait 2.1");
-		Assert.DoesNotContain("False", Blocks().Select(b => SpriteOf("Block " + b.Numero)));
 		foreach (var b in hidden)
 			Enter(b, b.RealNumber);
+		Do("click Valid Button");
+		Assert.DoesNotContain("S1", Prefs);
+		Do("wait 2.1");
+		Assert.DoesNotContain("False", Blocks().Select(b => SpriteOf("Block " + b.Numero)));
 		Do("click Valid Button");
 		var t = Script<TimerController>("Timer").T;
 		Assert.Equal("Win", Script<AudioSource>("Valid Button").lastPlayed.name);
