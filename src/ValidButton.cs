@@ -87,21 +87,6 @@ public class ValidButton : MonoBehaviour
             UnityEngine.Object.Instantiate(this.WinPrefab, new Vector2(0, 0), Quaternion.identity);
             this.isWinning = true;
             ((TimerController) GameObject.Find("Timer").GetComponent(typeof(TimerController))).SaveTime();
-            if (this.Dim == 3)
-            {
-                PlayerPrefs.SetInt("Win 3x3", PlayerPrefs.GetInt("Win 3x3") + 1);
-            }
-
-            if (this.Dim == 5)
-            {
-                PlayerPrefs.SetInt("Win 5x5", PlayerPrefs.GetInt("Win 5x5") + 1);
-            }
-
-            if (this.Dim == 7)
-            {
-                PlayerPrefs.SetInt("Win 7x7", PlayerPrefs.GetInt("Win 7x7") + 1);
-            }
-
             // Saves the current hint count so hints spent this round survive the scene reload.
             PlayerPrefs.SetInt("Tips", ((TipsController) GameObject.Find("Tips Button").GetComponent(typeof(TipsController))).Tips);
             d = DateTime.Now.ToString();

@@ -100,7 +100,7 @@ public class PuzzleTests : Play {
 		Assert.Null(GameObject.Find("Cleared(Clone)"));
 		Assert.Contains($"int\tTime 3x3 0\t{t}", Prefs);
 		Assert.Contains($" 0 3x3 00:{t:00}", Prefs);
-		Assert.Contains("int\tWin 3x3\t", Prefs);
+		Assert.Contains("int\tWin 3x3\t1", Prefs);
 	}
 
 	[Fact]
