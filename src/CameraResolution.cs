@@ -3,7 +3,7 @@ using UnityEngine;
 
 [Serializable]
 public class CameraResolution : MonoBehaviour {
-	public string N = System.String.Empty;
+	public string LevelName = System.String.Empty;
 
 	public virtual void Start() {
 		this.Cam();
@@ -11,8 +11,8 @@ public class CameraResolution : MonoBehaviour {
 	}
 
 	public virtual void Update() {
-		if (this.N != Application.loadedLevelName) {
-			this.N = Application.loadedLevelName;
+		if (this.LevelName != Application.loadedLevelName) {
+			this.LevelName = Application.loadedLevelName;
 			this.Cam();
 		}
 	}

@@ -12,28 +12,28 @@ public class TimerController : MonoBehaviour
 {
     public int T;
     public float CurrentTime;
-    public float DeltaTime;
+    public float StartTime;
     public int Dim;
     public bool Win;
-    public string Glouglou;
+    public string Label;
     public int D;
 
     public virtual void Start()
     {
         if (((DontDestroySound) GameObject.Find("Sound").GetComponent(typeof(DontDestroySound))).Language == "French")
         {
-            this.Glouglou = "TEMPS: ";
+            this.Label = "TEMPS: ";
         }
 
         if (((DontDestroySound) GameObject.Find("Sound").GetComponent(typeof(DontDestroySound))).Language == "English")
         {
-            this.Glouglou = " TIME: ";
+            this.Label = " TIME: ";
         }
 
         this.Win = false;
-        // DeltaTime is the fixed start reference. CurrentTime is the time of the last display
+        // StartTime is the fixed start reference. CurrentTime is the time of the last display
         // refresh.
-        this.DeltaTime = Time.time;
+        this.StartTime = Time.time;
         this.CurrentTime = Time.time;
         this.UpdateChild();
         this.D = PlayerPrefs.GetInt("Difficulty");
@@ -46,7 +46,7 @@ public class TimerController : MonoBehaviour
         if (!(this.CurrentTime + 1 >= Time.time) && !this.Win)
         {
             this.CurrentTime = Time.time;
-            this.T = (int) (Time.time - this.DeltaTime);
+            this.T = (int) (Time.time - this.StartTime);
             this.UpdateChild();
         }
 
@@ -58,7 +58,7 @@ public class TimerController : MonoBehaviour
     /// </summary>
     public virtual void UpdateChild()
     {
-        ((TextMesh) ((Component) this).GetComponentInChildren(typeof(TextMesh))).text = this.Glouglou + String.Format("{0:00}:{1:00}", (this.T - this.T % 60) / 60, this.T % 60);
+        ((TextMesh) ((Component) this).GetComponentInChildren(typeof(TextMesh))).text = this.Label + String.Format("{0:00}:{1:00}", (this.T - this.T % 60) / 60, this.T % 60);
         return;
     }
 

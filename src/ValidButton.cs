@@ -18,7 +18,7 @@ public class ValidButton : MonoBehaviour
     public bool isVerified;
     public float VerifTime;
     public AudioClip Clip;
-    public string D;
+    public string Date;
     public int T;
     public bool CanPress;
 
@@ -67,7 +67,6 @@ public class ValidButton : MonoBehaviour
 
     public virtual void OnMouseDown()
     {
-        string d = default(string);
         // Counts as a win only when every block matches and no check is pending. CanPress is never
         // reset in this class, so only one win is possible per scene load.
         if (this.VerifValues() && !this.isVerified && this.CanPress)
@@ -80,7 +79,7 @@ public class ValidButton : MonoBehaviour
                 ((AudioSource) ((Component) this).gameObject.GetComponent(typeof(AudioSource))).PlayOneShot(this.Clip);
             }
 
-            ((BackButton) GameObject.Find("Back Button").GetComponent(typeof(BackButton))).dO = true;
+            ((BackButton) GameObject.Find("Back Button").GetComponent(typeof(BackButton))).isLoading = true;
             ((TimerController) GameObject.Find("Timer").GetComponent(typeof(TimerController))).Win = true;
             // Update calls YouWin once 2 seconds have passed since this moment.
             this.CurrentTime = Time.time;
@@ -89,9 +88,8 @@ public class ValidButton : MonoBehaviour
             ((TimerController) GameObject.Find("Timer").GetComponent(typeof(TimerController))).SaveTime();
             // Saves the current hint count so hints spent this round survive the scene reload.
             PlayerPrefs.SetInt("Tips", ((TipsController) GameObject.Find("Tips Button").GetComponent(typeof(TipsController))).Tips);
-            d = DateTime.Now.ToString();
             // Keeps the text before the first space of the current-culture date string.
-            this.D = d.Split(new char[] {" "[0]})[0];
+            this.Date = DateTime.Now.ToString().Split(' ')[0];
             this.T = ((TimerController) GameObject.Find("Timer").GetComponent(typeof(TimerController))).T;
         }
 
@@ -121,8 +119,8 @@ public class ValidButton : MonoBehaviour
         bool isRight = true;
         foreach (GameObject block in GameObject.FindGameObjectsWithTag("Block"))
         {
-            BlockController d = (BlockController) block.GetComponent(typeof(BlockController));
-            if (d.CurrentNumber != d.RealNumber)
+            BlockController script = (BlockController) block.GetComponent(typeof(BlockController));
+            if (script.CurrentNumber != script.RealNumber)
             {
                 isRight = false;
             }
@@ -157,8 +155,8 @@ public class ValidButton : MonoBehaviour
         }
 
         // The new entry is date, difficulty, size and time, for example "<date> 2 5x5 03:07".
-        PlayerPrefs.SetString("S1", this.D + " " + PlayerPrefs.GetInt("Difficulty") + " " + this.Dim + "x" + this.Dim + " " + String.Format("{0:00}:{1:00}", (this.T - this.T % 60) / 60, this.T % 60));
-        ((CameraResolution) GameObject.Find("CameraResolution").GetComponent(typeof(CameraResolution))).N = string.Empty;
+        PlayerPrefs.SetString("S1", this.Date + " " + PlayerPrefs.GetInt("Difficulty") + " " + this.Dim + "x" + this.Dim + " " + String.Format("{0:00}:{1:00}", (this.T - this.T % 60) / 60, this.T % 60));
+        ((CameraResolution) GameObject.Find("CameraResolution").GetComponent(typeof(CameraResolution))).LevelName = string.Empty;
         if (this.Dim == 3)
         {
             PlayerPrefs.SetInt("Win 3x3", PlayerPrefs.GetInt("Win 3x3") + 1);

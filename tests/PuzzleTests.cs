@@ -132,7 +132,7 @@ public class PuzzleTests : Play {
 	public void AWinShiftsTheLastFiveResultsAndDropsTheOldest() {
 		ToPuzzle(3, Enumerable.Range(1, 5).Select(i => $"string\tS{i}\tresult {i}").ToArray());
 		var check = Script<ValidButton>("Valid Button");
-		check.D = "13/12/2026";
+		check.Date = "13/12/2026";
 		check.T = 65;
 		check.YouWin();
 		Assert.Contains("string\tS1\t13/12/2026 0 7x7 01:05", Prefs);
