@@ -70,10 +70,8 @@ public class BlockController : MonoBehaviour {
 				this.keybOnce = (bool)true;
 				this.kTime = Time.time;
 				BlockController TempScript;
-				var _i = 0;
-				var _l = GameObject.FindGameObjectsWithTag("Block");
-				for (var _m = ((System.Array)_l).Length; _i < _m; ++_i) {
-					TempScript = (BlockController)_l[_i].GetComponent(typeof(BlockController));
+				foreach (GameObject block in GameObject.FindGameObjectsWithTag("Block")) {
+					TempScript = (BlockController)block.GetComponent(typeof(BlockController));
 					TempScript.isSelected = (bool)false;
 					if (TempScript.Numero != this.Numero)
 						TempScript.ChangeSprite();

@@ -24,17 +24,14 @@ public class KeyboardButton : MonoBehaviour {
 	}
 
 	public virtual void UpdateText() {
-		bool _isSelected = (bool)true;
 		this.InputedText = this.Keyboard.text;
 		// Input is capped at two digits; 100 or more is ignored and the cell keeps its value. An empty
 		// pad reads as 0, which clears the cell.
 		if (UnityBuiltins.parseInt("0" + this.InputedText) < 100) {
 			BlockController _TempScript;
-			var _i = 0;
-			var _l = GameObject.FindGameObjectsWithTag("Block");
-			for (var _m = ((System.Array)_l).Length; _i < _m; ++_i)
-				if (((BlockController)_l[_i].GetComponent(typeof(BlockController))).isSelected == _isSelected) {
-						_TempScript = (BlockController)_l[_i].GetComponent(typeof(BlockController));
+			foreach (GameObject block in GameObject.FindGameObjectsWithTag("Block"))
+				if (((BlockController)block.GetComponent(typeof(BlockController))).isSelected) {
+						_TempScript = (BlockController)block.GetComponent(typeof(BlockController));
 						_TempScript.CurrentNumber = UnityBuiltins.parseInt("0" + this.InputedText);
 						_TempScript.UpdateNum();
 					}

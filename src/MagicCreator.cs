@@ -67,10 +67,8 @@ public class MagicCreator : MonoBehaviour {
 		this.Hide();
 		this.Shuffle();
 		BlockController _BTemp;
-		var _i = 0;
-		var _l = GameObject.FindGameObjectsWithTag("Block");
-		for (var _m = ((System.Array)_l).Length; _i < _m; ++_i) {
-			_BTemp = (BlockController)_l[_i].GetComponent(typeof(BlockController));
+		foreach (GameObject block in GameObject.FindGameObjectsWithTag("Block")) {
+			_BTemp = (BlockController)block.GetComponent(typeof(BlockController));
 			// isListening tells each block that Carre and HideList are ready.
 			_BTemp.isEmpty = (bool)this.HideList[(int)_BTemp.Numero - 1];
 			_BTemp.isListening = (bool)true;
@@ -89,7 +87,6 @@ public class MagicCreator : MonoBehaviour {
 
 	public virtual void Hide() {
 		int _m = 0;
-		var _randomN = (bool)true;
 		for (var i = 0; i < this.Dim * this.Dim; i++)
 			this.HideList.Add(false);
 		// Hidden cells: 3 + d for 3×3, 5 + 2d for 5×5, 10 + 4d for 7×7, where d is the difficulty.
@@ -103,7 +100,7 @@ public class MagicCreator : MonoBehaviour {
 			var _a = this.RandomNumber(0, this.Dim * this.Dim - 1);
 			// Retries until it finds a cell not yet hidden, so exactly _m distinct cells are
 			// hidden; this ends only while _m is at most Dim².
-			while (this.HideList[_a] == _randomN)
+			while (this.HideList[_a])
 				_a = this.RandomNumber(0, this.Dim * this.Dim - 1);
 			this.HideList[_a] = (bool)true;
 		}

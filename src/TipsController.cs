@@ -32,12 +32,11 @@ public class TipsController : MonoBehaviour
     /// </summary>
     public virtual void OnMouseDown()
     {
-        bool m = true;
         if (this.Tips > 0)
         {
             foreach (GameObject block in GameObject.FindGameObjectsWithTag("Block"))
             {
-                if (((BlockController) block.GetComponent(typeof(BlockController))).isSelected == m)
+                if (((BlockController) block.GetComponent(typeof(BlockController))).isSelected)
                 {
                     ((BlockController) block.GetComponent(typeof(BlockController))).GetTips();
                 }
