@@ -21,10 +21,10 @@ public class BlockController : MonoBehaviour {
 
 	public virtual void Start() {
 		((TextMesh)((Component)this).GetComponentInChildren(typeof(TextMesh))).color = new Color(((float)0.44F), ((float)0.44F), ((float)0.44F), ((float)1));
-		this.isListening = (bool)false;
-		this.isSelected = (bool)false;
-		this.doOnce = (bool)false;
-		this.keybOnce = (bool)false;
+		this.isListening = false;
+		this.isSelected = false;
+		this.doOnce = false;
+		this.keybOnce = false;
 		this.ValidG = GameObject.Find("Valid Button");
 	}
 
@@ -33,16 +33,16 @@ public class BlockController : MonoBehaviour {
 		// reads the square once.
 		if (this.isListening || !(((float)0.03F) >= Time.time)) {
 			if (!this.doOnce) {
-				this.doOnce = (bool)true;
+				this.doOnce = true;
 				// Numero is 1-based, so cell 1 reads Carre[0].
 				this.RealNumber = ((MagicCreator)this.Creator.GetComponent(typeof(MagicCreator))).Carre[this.Numero - 1];
-				this.isListening = (bool)false;
+				this.isListening = false;
 				if (!this.isEmpty)
 					this.CurrentNumber = this.RealNumber;
 				// Hidden cells start blank (0) and are drawn in a different colour from given
 				// cells.
 				if (this.isEmpty) {
-					this.CurrentNumber = (int)0;
+					this.CurrentNumber = 0;
 					((TextMesh)((Component)this).GetComponentInChildren(typeof(TextMesh))).color = new Color(((float)0.8F), ((float)0.45F), ((float)0.05F));
 				}
 				this.UpdateNum();
@@ -51,7 +51,7 @@ public class BlockController : MonoBehaviour {
 		// keybOnce is cleared 0.1 s after a tap, so the tap that selects a cell does not also open
 		// the keyboard.
 		if (this.keybOnce && !(this.kTime + ((float)0.1F) >= Time.time))
-			this.keybOnce = (bool)false;
+			this.keybOnce = false;
 	}
 
 	public virtual void UpdateNum() {
@@ -67,17 +67,17 @@ public class BlockController : MonoBehaviour {
 			// Deselects every block first, so at most one block is selected at a time; only hidden
 			// cells can become selected.
 			if (!this.isSelected && !this.keybOnce) {
-				this.keybOnce = (bool)true;
+				this.keybOnce = true;
 				this.kTime = Time.time;
 				BlockController TempScript;
 				foreach (GameObject block in GameObject.FindGameObjectsWithTag("Block")) {
 					TempScript = (BlockController)block.GetComponent(typeof(BlockController));
-					TempScript.isSelected = (bool)false;
+					TempScript.isSelected = false;
 					if (TempScript.Numero != this.Numero)
 						TempScript.ChangeSprite();
 				}
 				if (this.isEmpty)
-					this.isSelected = (bool)true;
+					this.isSelected = true;
 				this.ChangeSprite();
 			}
 			// Only a second tap on an already selected cell opens the keyboard.

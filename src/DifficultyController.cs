@@ -14,7 +14,7 @@ public class DifficultyController : MonoBehaviour {
 			((TextMesh)((Component)this).GetComponent(typeof(TextMesh))).text = "DIFFICULTY";
 		// Falls back to difficulty 0 when none is saved, then writes it back so the key always
 		// exists afterwards.
-		this.Difficulty = (int)0;
+		this.Difficulty = 0;
 		if (PlayerPrefs.HasKey("Difficulty"))
 			this.Difficulty = PlayerPrefs.GetInt("Difficulty");
 		this.UpdateSprite();

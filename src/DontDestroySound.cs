@@ -10,13 +10,13 @@ public class DontDestroySound : MonoBehaviour {
 	public GameObject LangPref;
 
 	public virtual void Start() {
-		this.doOnce = (bool)true;
+		this.doOnce = true;
 		UnityEngine.Object.DontDestroyOnLoad(((Component)this).gameObject);
 		// The "First Time" key is 0 until the explanation screen is dismissed, then 1; if it is
 		// absent, this is the first launch.
 		if (PlayerPrefs.HasKey("First Time") && PlayerPrefs.GetInt("First Time") == 0) {
 			this.Language = PlayerPrefs.GetString("Language");
-			this.FirstTime = (bool)false;
+			this.FirstTime = false;
 		}
 		if (PlayerPrefs.HasKey("First Time") && PlayerPrefs.GetInt("First Time") == 1)
 			this.Language = PlayerPrefs.GetString("Language");
@@ -40,7 +40,7 @@ public class DontDestroySound : MonoBehaviour {
 			PlayerPrefs.SetInt("Tips", 5);
 			PlayerPrefs.SetInt("Difficulty", 0);
 			PlayerPrefs.SetInt("Sound", 1);
-			this.FirstTime = (bool)true;
+			this.FirstTime = true;
 		}
 	}
 
@@ -48,7 +48,7 @@ public class DontDestroySound : MonoBehaviour {
 		if (this.doOnce) {
 			// Shows the "press to play" prompt once, after 2 s of game time.
 			if (!(((float)2) >= Time.time)) {
-				this.doOnce = (bool)false;
+				this.doOnce = false;
 				UnityEngine.Object.Instantiate(this.PressToPlay, new Vector3(((float)0), ((float)(-3))), Quaternion.identity);
 			}
 		}

@@ -9,7 +9,7 @@ public class Explications : MonoBehaviour {
 	public SpriteRenderer Render;
 
 	public virtual void Start() {
-		this.doOnce = (bool)true;
+		this.doOnce = true;
 		if (PlayerPrefs.GetString("Language") == "French")
 			this.Render.sprite = this.SprFr;
 		else
@@ -21,7 +21,7 @@ public class Explications : MonoBehaviour {
 
 	public virtual void OnMouseDown() {
 		if (this.doOnce) {
-			this.doOnce = (bool)false;
+			this.doOnce = false;
 			// Marks the explanation screen as seen, so the next start does not treat the player as
 			// new.
 			PlayerPrefs.SetInt("First Time", 1);

@@ -9,7 +9,7 @@ public class KeyboardButton : MonoBehaviour {
 	public bool isOpen;
 
 	public virtual void Start() {
-		this.isOpen = (bool)false;
+		this.isOpen = false;
 	}
 
 	public virtual void Update() {
@@ -19,8 +19,8 @@ public class KeyboardButton : MonoBehaviour {
 	}
 
 	public virtual void Open() {
-		this.Keyboard = TouchScreenKeyboard.Open(System.String.Empty, TouchScreenKeyboardType.NumberPad, (bool)false, (bool)false, (bool)false);
-		this.isOpen = (bool)true;
+		this.Keyboard = TouchScreenKeyboard.Open(System.String.Empty, TouchScreenKeyboardType.NumberPad, false, false, false);
+		this.isOpen = true;
 	}
 
 	public virtual void UpdateText() {

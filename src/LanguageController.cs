@@ -9,7 +9,7 @@ public class LanguageController : MonoBehaviour {
 
 	public virtual void Start() {
 		this.Sound = GameObject.Find("Sound");
-		this.doOnce = (bool)true;
+		this.doOnce = true;
 	}
 
 	public virtual void Update() {
@@ -17,7 +17,7 @@ public class LanguageController : MonoBehaviour {
 			// Waits 0.01 s so the "Sound" object's Start has already set the language before it is
 			// read.
 			if (!(((float)0.01F) >= Time.time)) {
-				this.doOnce = (bool)false;
+				this.doOnce = false;
 				this.UpdateLang();
 			}
 		}

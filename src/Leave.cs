@@ -6,7 +6,7 @@ public class Leave : MonoBehaviour {
 	public bool doOnce;
 
 	public virtual void Start() {
-		this.doOnce = (bool)true;
+		this.doOnce = true;
 	}
 
 	public virtual void Update() {
@@ -14,7 +14,7 @@ public class Leave : MonoBehaviour {
 
 	public virtual void OnMouseDown() {
 		if (this.doOnce) {
-			this.doOnce = (bool)false;
+			this.doOnce = false;
 			Application.Quit();
 		}
 	}

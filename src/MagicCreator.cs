@@ -38,7 +38,7 @@ public class MagicCreator : MonoBehaviour {
 		// Step between terms: 1 for 7×7, 1–2 for 5×5, and for 3×3 either 1 + Difficulty or 1 +
 		// 2×Difficulty, e.g. 5 at difficulty 2.
 		if (this.Dim == 7)
-			_diff = (int)1;
+			_diff = 1;
 		if (this.Dim == 5)
 			_diff = RandomNumber(0, 1) + 1;
 		if (this.Dim == 3)
@@ -70,8 +70,8 @@ public class MagicCreator : MonoBehaviour {
 		foreach (GameObject block in GameObject.FindGameObjectsWithTag("Block")) {
 			_BTemp = (BlockController)block.GetComponent(typeof(BlockController));
 			// isListening tells each block that Carre and HideList are ready.
-			_BTemp.isEmpty = (bool)this.HideList[(int)_BTemp.Numero - 1];
-			_BTemp.isListening = (bool)true;
+			_BTemp.isEmpty = this.HideList[_BTemp.Numero - 1];
+			_BTemp.isListening = true;
 		}
 	}
 
@@ -102,7 +102,7 @@ public class MagicCreator : MonoBehaviour {
 			// hidden; this ends only while _m is at most Dim².
 			while (this.HideList[_a])
 				_a = this.RandomNumber(0, this.Dim * this.Dim - 1);
-			this.HideList[_a] = (bool)true;
+			this.HideList[_a] = true;
 		}
 	}
 

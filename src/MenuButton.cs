@@ -15,7 +15,7 @@ public class MenuButton : MonoBehaviour {
 	public virtual void Start() {
 		this.Language = ((DontDestroySound)GameObject.Find("Sound").GetComponent(typeof(DontDestroySound))).Language;
 		((SpriteRenderer)((Component)this).GetComponent(typeof(SpriteRenderer))).sprite = this.SprU;
-		this.doOnce = (bool)false;
+		this.doOnce = false;
 		this.UpdateTime(PlayerPrefs.GetInt("Difficulty"));
 	}
 
@@ -28,7 +28,7 @@ public class MenuButton : MonoBehaviour {
 		if (this.doOnce) {
 			if (!(this.CurrentTime + ((float)0.3F) >= Time.time)) {
 				this.ChangeLevel();
-				this.doOnce = (bool)false;
+				this.doOnce = false;
 			}
 		}
 	}
@@ -36,7 +36,7 @@ public class MenuButton : MonoBehaviour {
 	public virtual void OnMouseDown() {
 		// doOnce ignores further taps until the delayed scene load runs.
 		if (!this.doOnce) {
-			this.doOnce = (bool)true;
+			this.doOnce = true;
 			this.CurrentTime = Time.time;
 			((SpriteRenderer)((Component)this).GetComponent(typeof(SpriteRenderer))).sprite = this.SprP;
 		}
